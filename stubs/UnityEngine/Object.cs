@@ -88,7 +88,7 @@ namespace UnityEngine
             {
                 copy.transform.localPosition = transform.position;
             }
-            foreach (Transform child in transform.children.ToList())
+            foreach (Transform child in transform.children)
             {
                 child.gameObject.Copy(copy.transform);
             }
