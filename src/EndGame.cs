@@ -11,8 +11,8 @@ public class EndGame : MonoBehaviour
     public GameObject reStart;
     private Player _playerGo;
     private Rigidbody2D _rb;
-    private GameObject _pipeRoute;
-    private PipeEngine _pipeRouteComp;
+    private GameObject _pipeEngine;
+    private PipeEngine _pipeEngineComp;
     private GameObject _scoreG;
     public Text txtBestScore;
     public Text txtScore;
@@ -21,8 +21,8 @@ public class EndGame : MonoBehaviour
     {
         _playerGo.isRotation = false;
         _rb.simulated = false;
-        _pipeRouteComp.isGameEnded = true;
-        _pipeRoute.SetActive(false);
+        _pipeEngineComp.isGameEnded = true;
+        _pipeEngine.SetActive(false);
         _player.SetActive(false);
         _scoreG.SetActive(false);
         reStart.SetActive(true);
@@ -45,8 +45,8 @@ public class EndGame : MonoBehaviour
         _playerGo = _player.GetComponent<Player>();
         _rb = _player.GetComponent<Rigidbody2D>();
         reStart = GameObject.Find("GameOvert");
-        _pipeRoute = GameObject.Find("PipeEngine");
-        _pipeRouteComp = _pipeRoute.GetComponent<PipeEngine>();
+        _pipeEngine = GameObject.Find("PipeEngine");
+        _pipeEngineComp = _pipeEngine.GetComponent<PipeEngine>();
         _scoreG = GameObject.Find("number");
     }
 }
