@@ -69,10 +69,6 @@ public class PipeEngine : MonoBehaviour
         pipegoCreated.gameObject.name = "Pipe" + _countPipe; //Dar um nome ao proprio pipe que foi "pecho" de forma aleatoria;
         pipegoCreated.gameObject.transform.parent = this.gameObject.transform; // collocar o pipecriado ele como filho "Inciado" dentro do componente Pipe Engine;
 
-        
-
-        
-        EndGame endGame = pipegoCreated.GetComponent<EndGame>();
 
         PipePosition();
 
